@@ -43,10 +43,14 @@ public static class Kiosk
 
     public static Transform FindText(Transform pRoot, string pText)
     {
-        Text lText = pRoot.GetComponent<Text>();
-        if (!pRoot.gameObject.activeSelf || (lText != null && lText.text == pText))
+        if (!pRoot.gameObject.activeSelf)
         {
-            return pRoot.gameObject.activeSelf ? pRoot : null;
+            return null;
+        }
+        Text lText = pRoot.GetComponent<Text>();
+        if (lText != null && lText.text == pText)
+        {
+            return pRoot;
         }
         return Enumerable.Range(0, pRoot.childCount).Select(i => FindText(pRoot.GetChild(i), pText)).FirstOrDefault(t => t != null);
     }

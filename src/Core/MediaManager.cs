@@ -24,7 +24,7 @@ public class MediaManager
     // null quand le fichier n'existe pas
     public Texture2D GetTexture(string pPath, FilterMode pFilter, TextureWrapMode pWrap)
     {
-        string lFile = GetVideo(pPath);
+        string lFile = GetFullPath(pPath);
         if (lFile == null)
         {
             return null;
@@ -39,8 +39,13 @@ public class MediaManager
         return sVideoExtensions.Contains(Path.GetExtension(pPath).ToLowerInvariant());
     }
 
-    // Le chemin complet du média, null quand il n'existe pas
     public string GetVideo(string pPath)
+    {
+        return GetFullPath(pPath);
+    }
+
+    // Le chemin complet du média, null quand il n'existe pas
+    private string GetFullPath(string pPath)
     {
         string lFile = Path.Combine(Folder, pPath);
         return string.IsNullOrEmpty(pPath) || !File.Exists(lFile) ? null : lFile;

@@ -83,8 +83,8 @@ namespace UnityEngine
         // Un GameObject construit depuis Resources/<path>.txt, ou un TextAsset depuis Resources/<path>.* ; null s'il n'y en a pas
         public static T Load<T>(string pPath) where T : Object
         {
-            string lFile = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources"), pPath + ".*").FirstOrDefault();
-            if (lFile == null || string.IsNullOrEmpty(pPath))
+            string lFile = string.IsNullOrEmpty(pPath) ? null : Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources"), pPath + ".*").FirstOrDefault();
+            if (lFile == null)
             {
                 return null;
             }
