@@ -11,6 +11,9 @@ public class BaseApplication : MonoBehaviour
 {
     private static BaseApplication sInstance;
 
+    // Un comportement par nom, construit une seule fois pour tous les noeuds qui le partagent
+    private readonly Dictionary<string, NodeBehaviour> mBehaviours = new Dictionary<string, NodeBehaviour>();
+
     // Chemin du fichier de contenu de la borne
     public string ContentPath;
 
@@ -59,7 +62,12 @@ public class BaseApplication : MonoBehaviour
 
     private DataNode CreateNode(JSONNode pJson, JSONNode pBehaviours)
     {
-        DataNode lNode = new DataNode(pJson, new NodeBehaviour(pBehaviours[pJson["behaviour"]]));
+        string lName = pJson["behaviour"];
+        if (!mBehaviours.ContainsKey(lName))
+        {
+            mBehaviours[lName] = new NodeBehaviour(pBehaviours[lName]);
+        }
+        DataNode lNode = new DataNode(pJson, mBehaviours[lName]);
         Nodes[lNode.Id] = lNode;
         Disp3D.CreateMapObject(lNode);
         for (int i = 0; i < pJson["children"].Count; i++)

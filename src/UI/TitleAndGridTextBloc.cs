@@ -9,9 +9,10 @@ public class TitleAndGridTextBloc : Bloc
     public void SetInfos(string pTitle, List<string> pItems, Color pColor)
     {
         SetText("Title", pTitle).color = pColor;
+        Transform lGrid = transform.Find("Grid");
         foreach (string lItem in pItems)
         {
-            AddText(transform.Find("Grid"), lItem, pColor);
+            AddText(lGrid, lItem, pColor);
         }
     }
 }
