@@ -7,8 +7,8 @@ public class FicheRandoData : InfosEnum
 
     public static FicheRandoData DescriptionTrack = new FicheRandoData("description", InfosType.String, "Description du parcours", null);
     public static FicheRandoData Markup = new FicheRandoData("balisage", InfosType.Node, "Noeud contenant les information de balisage");
-    public static FicheRandoData MarkupTitle = new FicheRandoData("title", InfosType.String, "Nom du balisage (ex : Jaune, Vert, Bleu n°5, Papillon)");
-    public static FicheRandoData MarkupColor = new FicheRandoData("color", InfosType.String, "Couleur de balisage. Il s'agit d'un mot clé qui permet de récupérer une icône ou de créé l'icone à la volée.");
+    public static FicheRandoData MarkupTitle = new FicheRandoData("title", InfosType.String, "Nom du balisage (ex : Jaune, Vert, Bleu n°5, Papillon)", Markup);
+    public static FicheRandoData MarkupColor = new FicheRandoData("color", InfosType.String, "Couleur de balisage. Il s'agit d'un mot clé qui permet de récupérer une icône ou de créé l'icone à la volée.", Markup);
     public static FicheRandoData Images = new FicheRandoData("images", InfosType.ImageArray, "Urls des images", null);
     public static FicheRandoData Departure = new FicheRandoData("departure", InfosType.String, "Texte du bloc \"Lieu de départ\", descriptif d'accès au lieu de départ de la randonnée", null);
     public static FicheRandoData City = new FicheRandoData("city", InfosType.String, "Commune de départ", null);
