@@ -46,14 +46,12 @@ public class FicheRando : MonoBehaviour, IMenu<FicheRandoStyle, FicheRandoData>
 
         CoroutineObject.GetInstance().StartCoroutine(SetPhotoAndVideo());
 
-        DataNode lCurrentData = pData;
-
-        if (lCurrentData.FunctionNode["simulation"] == null || lCurrentData.FunctionNode["simulation"].AsBool)
+        if (pData.FunctionNode["simulation"] == null || pData.FunctionNode["simulation"].AsBool)
         {
             SimulationModule lSim;
             if (BaseApplication.GetModule<SimulationModule>(out lSim))
             {
-                lSim.SetTrack(lCurrentData);
+                lSim.SetTrack(pData);
             }
         }
 
@@ -89,7 +87,7 @@ public class FicheRando : MonoBehaviour, IMenu<FicheRandoStyle, FicheRandoData>
         JSONNode balisageNode = CurrentData.ContentNode[FicheRandoData.Markup.Value];
         if (balisageNode != null && balisageNode.Count > 0)
         {
-            string lBalisageName = (string)balisageNode[FicheRandoData.MarkupTitle.Value];
+            string lBalisageName = balisageNode[FicheRandoData.MarkupTitle.Value];
             Sprite lBalisageTypeSprite = null;
             Color lBalisageColor = Color.white;
             Sprite lBalisageBgSprite = null;
