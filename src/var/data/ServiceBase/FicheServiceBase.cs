@@ -69,8 +69,7 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
         RectTr.offsetMax = new Vector2(-500, 0);
         RectTr.localScale = Vector3.one;
 
-        Color lColor = Color.white;
-        lColor = pStyle.GetColor(FicheBaseStyle.FicheBackgroundColor);
+        Color lColor = pStyle.GetColor(FicheBaseStyle.FicheBackgroundColor);
         TextColor = pStyle.GetColor(FicheBaseStyle.FicheTextColor);
         TextBlocColor = pData.Behaviour.MainStyle.GetColor(FicheBaseStyle.FicheTextBlocColor);
   
@@ -115,7 +114,7 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
             Transform lQrCompanion = transform.Find("QRCodeCompanion");
             lQrCompanion.Find("BackQR").GetComponent<Image>().sprite = currentStyle.GetSprite(FicheServiceBaseStyle.qr_back);
             lQrCompanion.Find("Arrow").GetComponent<Image>().sprite = currentStyle.GetSprite(FicheServiceBaseStyle.qr_arrow);
-            lQrCompanion.Find("BackQR/QR").GetComponent<Image>().sprite = Utils.StringToQRCode((string)CurrentData.JSONNode["origin"]["id"], Color.white, Color.black,512);
+            lQrCompanion.Find("BackQR/QR").GetComponent<Image>().sprite = Utils.StringToQRCode(CurrentData.JSONNode["origin"]["id"], Color.white, Color.black,512);
         }
         else
         {
@@ -234,7 +233,7 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
                 lViewer.gameObject.SetActive(false);
                 if (CurrentData.ContentNode[FicheServiceBaseData.Images.Value] != null)
                 {
-                    lPhoto.texture = MediaManager.GetInstance().GetTexture(CurrentData.ContentNode[FicheServiceBaseData.Images.Value][0], UnityEngine.FilterMode.Bilinear, TextureWrapMode.Clamp);
+                    lPhoto.texture = MediaManager.GetInstance().GetTexture(CurrentData.ContentNode[FicheServiceBaseData.Images.Value][0], FilterMode.Bilinear, TextureWrapMode.Clamp);
                     if (lPhoto.texture != null)
                     {
                         lPhoto.gameObject.SetActive(true);
@@ -268,7 +267,7 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
                     }
                     else
                     {
-                        lImages.Add(MediaManager.GetInstance().GetTexture(CurrentData.ContentNode[FicheServiceBaseData.Images.Value][i].Value, UnityEngine.FilterMode.Bilinear, TextureWrapMode.Clamp));
+                        lImages.Add(MediaManager.GetInstance().GetTexture(CurrentData.ContentNode[FicheServiceBaseData.Images.Value][i].Value, FilterMode.Bilinear, TextureWrapMode.Clamp));
                         thereIsMedia |= lImages[lImages.Count - 1] != null;
                     }
 
