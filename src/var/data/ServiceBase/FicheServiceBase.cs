@@ -97,12 +97,12 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
 
         Color lTextColor = currentStyle.GetColor(FicheBaseStyle.FicheTextColor);
 
-        SetTitleAndTextBloc("opening", "Ouverture_TitleAndTextBloc", LanguageManager.GetValue("FicheService_Opening"), lTextColor);
-        SetTitleAndTextBloc("prices", "Tarif_TitleAndTextBloc", LanguageManager.GetValue("FicheService_Prices"), lTextColor);
+        SetTitleAndTextBloc(FicheServiceBaseData.opening.Value, "Ouverture_TitleAndTextBloc", LanguageManager.GetValue("FicheService_Opening"), lTextColor);
+        SetTitleAndTextBloc(FicheServiceBaseData.prices.Value, "Tarif_TitleAndTextBloc", LanguageManager.GetValue("FicheService_Prices"), lTextColor);
         SetTitleAndTextBloc(FicheServiceBaseData.other_infos.Value, "InfoSup_TitleAndTextBloc", LanguageManager.GetValue("FicheService_Other"), lTextColor);
         yield return null;
 
-        SetTitleAndGridTextBloc("equipment", "Equipment_TitleAndGridTextBloc", LanguageManager.GetValue("FicheService_Equipment"));
+        SetTitleAndGridTextBloc(FicheServiceBaseData.equipment.Value, "Equipment_TitleAndGridTextBloc", LanguageManager.GetValue("FicheService_Equipment"));
         SetTitleAndGridTextBloc("service", "Service_TitleAndGridTextBloc", LanguageManager.GetValue("FicheService_Service"));
         SetLabels();
     }
@@ -127,7 +127,7 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
     {
         ImageAndTextGridBloc pEquipment = GetComponentInChildren<ImageAndTextGridBloc>();
         Dictionary<string, Sprite> pDico = new Dictionary<string, Sprite>{};
-        JSONNode labels = CurrentData.ContentNode["labels"];
+        JSONNode labels = CurrentData.ContentNode[FicheServiceBaseData.Labels.Value];
         if (labels != null)
         {
             for (int i = 0; i < labels.Count; ++i)
