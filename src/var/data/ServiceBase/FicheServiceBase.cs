@@ -78,10 +78,10 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
         Debug.Log(GetComponentInChildren<Image>().name);
 
         alpha = lColor.a;
-        StartCoroutine(Initialazing());
+        StartCoroutine(Initializing());
     }
 
-    IEnumerator Initialazing()
+    IEnumerator Initializing()
     {
 
 
@@ -125,8 +125,8 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
 
     void SetLabels()
     {
-        ImageAndTextGridBloc pEquipment = GetComponentInChildren<ImageAndTextGridBloc>();
-        Dictionary<string, Sprite> pDico = new Dictionary<string, Sprite>{};
+        ImageAndTextGridBloc lLabelsBloc = GetComponentInChildren<ImageAndTextGridBloc>();
+        Dictionary<string, Sprite> lDico = new Dictionary<string, Sprite>{};
         JSONNode labels = CurrentData.ContentNode[FicheServiceBaseData.Labels.Value];
         if (labels != null)
         {
@@ -138,20 +138,20 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
                 {
                     string lTextString = lStyle.GetString(LabelStyle.Text);
 
-                    pDico.Add(lTextString, lStyle.GetSprite(LabelStyle.Icon));
+                    lDico.Add(lTextString, lStyle.GetSprite(LabelStyle.Icon));
 
                 }
             }
 
         }
 
-        if (pDico.Count > 0)
+        if (lDico.Count > 0)
         {
-            pEquipment.SetInfos(pDico, Color.white, currentStyle.GetColor(FicheBaseStyle.FicheTextColor));
+            lLabelsBloc.SetInfos(lDico, Color.white, currentStyle.GetColor(FicheBaseStyle.FicheTextColor));
         }
         else
         {
-            pEquipment.gameObject.SetActive(false);
+            lLabelsBloc.gameObject.SetActive(false);
         }
     }
 
@@ -369,10 +369,10 @@ public class FicheServiceBase : MonoBehaviour, IMenu<FicheServiceBaseStyle, Fich
             return;
         }
 
-        List<string> pEquipments = Utils.CreateListFromJSONTable(CurrentData.ContentNode[pJSonTag]);
-        if (pEquipments.Count != 0)
+        List<string> lItems = Utils.CreateListFromJSONTable(CurrentData.ContentNode[pJSonTag]);
+        if (lItems.Count != 0)
         {
-            lBlocs.SetInfos(pTitle, pEquipments, currentStyle.GetColor(FicheBaseStyle.FicheTextColor));
+            lBlocs.SetInfos(pTitle, lItems, currentStyle.GetColor(FicheBaseStyle.FicheTextColor));
         }
         else
         {
