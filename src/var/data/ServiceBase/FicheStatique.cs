@@ -77,7 +77,7 @@ public class FicheStatique : MonoBehaviour, IMenu<FicheStatiqueStyle, FicheStati
         RectTr.localScale = Vector3.one;
         RectTr.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, 920);
 
-        htmlCreator = HTMLCreator.Create(this.RectTr);
+        htmlCreator = HTMLCreator.Create(RectTr);
     }
 
     // Lorsque l'on ouvre le menu, il faut faire apparaître
